@@ -154,11 +154,11 @@ public class CheckpointsCounter : MonoBehaviour
 			Time.timeScale = 0.0001f;
 		}
 
-		// Neither condition is ever reset to false by the timer, so with Timer below 1 this branch
-		// repeats every frame, reactivating the screen and calling ShowInterstitial again.
-		if(LevelFailHandler.IsLevelOver || Timer < 1)
+		// IsTime marks that the time-out has been handled, so the timer fails the level once.
+		if(LevelFailHandler.IsLevelOver || (Timer < 1 && !IsTime))
 		{
 			LevelFailHandler.IsLevelOver = false;
+			IsTime = Timer < 1;
 			LevelFailScreen.SetActive (true);
 			playButton.SetActive (false);
 			AdsManager.Instance.ShowInterstitial ();

@@ -201,11 +201,10 @@ public class CheckpointsCounter : MonoBehaviour
 				IsLevelComplete = true;
 				print (IsLevelComplete);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
-				// Each level also writes its own number as LevelCompleted here, before Update
-				// compares Level_n with it, so for levels 2 to 14 the equality in Update holds and
-				// the value goes up by one; a replay of an earlier level overwrites it with a
-				// lower number.
-				PlayerPrefs.SetInt ("LevelCompleted", 1);
+				// Each level also raises LevelCompleted to its own number here, never lowering it,
+				// before Update compares Level_n with it, so the value goes up by one only when the
+				// level played is the highest unlocked one.
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 1) PlayerPrefs.SetInt ("LevelCompleted", 1);
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 2) {
 			this.gameObject.transform.position = new Vector3 (136.9f, 32.42f, 838.7f);
@@ -222,7 +221,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (431f, 39.77f, 898.92f);
 			} else if (Counter == 6) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted",2);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 2) PlayerPrefs.SetInt ("LevelCompleted", 2);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 3) {
@@ -238,7 +237,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (94.7f, 34.66f, 396.2f);
 			} else if (Counter == 5) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 3);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 3) PlayerPrefs.SetInt ("LevelCompleted", 3);
 				// Unlock set to 1 lets the menu hide the lock on the second vehicle.
 				PlayerPrefs.SetInt ("Unlock", 1);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
@@ -257,7 +256,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (70.13f, 35.48f, 438f);
 			} else if (Counter == 6) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 4);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 4) PlayerPrefs.SetInt ("LevelCompleted", 4);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 5) {
@@ -277,7 +276,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (554.4f, 31.23f, 616.5f);
 			} else if (Counter == 7) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 5);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 5) PlayerPrefs.SetInt ("LevelCompleted", 5);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 6) {
@@ -297,7 +296,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (733.24f, 35.13f, 532.3f);
 			} else if (Counter == 7) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 6);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 6) PlayerPrefs.SetInt ("LevelCompleted", 6);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 7) {
@@ -315,7 +314,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (111.17f, 34.7f, 355.26f);
 			} else if (Counter == 6) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 7);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 7) PlayerPrefs.SetInt ("LevelCompleted", 7);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 8) {
@@ -334,7 +333,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (294.67f, 36.28f, 561.68f);
 			} else if (Counter == 7) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 8);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 8) PlayerPrefs.SetInt ("LevelCompleted", 8);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 9) {
@@ -353,7 +352,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (544.7f, 38.7f, 556.6f);
 			} else if (Counter == 7) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 9);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 9) PlayerPrefs.SetInt ("LevelCompleted", 9);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 10) {
@@ -373,7 +372,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (544.7f, 38.7f, 556.6f);
 			} else if (Counter == 6) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 10);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 10) PlayerPrefs.SetInt ("LevelCompleted", 10);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 11) {
@@ -395,7 +394,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (554.4f, 31.23f, 616.5f);
 			} else if (Counter == 7) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 11);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 11) PlayerPrefs.SetInt ("LevelCompleted", 11);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 12) {
@@ -414,7 +413,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (294.67f, 36.28f, 561.68f);
 			} else if (Counter == 7) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 12);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 12) PlayerPrefs.SetInt ("LevelCompleted", 12);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 13) {
@@ -431,7 +430,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (70.13f, 35.48f, 438f);
 			} else if (Counter == 6) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 13);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 13) PlayerPrefs.SetInt ("LevelCompleted", 13);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 14) {
@@ -447,7 +446,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (94.7f, 34.66f, 396.2f);
 			} else if (Counter == 5) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 14);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 14) PlayerPrefs.SetInt ("LevelCompleted", 14);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		} else if (PlayerPrefs.GetInt ("LevelNumber") == 15) {
@@ -465,7 +464,7 @@ public class CheckpointsCounter : MonoBehaviour
 				this.gameObject.transform.position = new Vector3 (111.17f, 34.7f, 355.26f);
 			} else if (Counter == 6) {
 				IsLevelComplete = true;
-				PlayerPrefs.SetInt ("LevelCompleted", 15);
+				if (PlayerPrefs.GetInt ("LevelCompleted") < 15) PlayerPrefs.SetInt ("LevelCompleted", 15);
 				this.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			}
 		}

@@ -29,8 +29,8 @@ public class MainSCeneUi : MonoBehaviour {
 	{
 		Debug.Log (PlayerPrefs.GetInt ("LevelCompleted"));
 		
-		// Lev is a high-water mark of LevelCompleted, so a replay that lowers LevelCompleted never
-		// locks buttons again. LevelBtn needs at least as many entries as the highest unlocked
+		// Lev is a high-water mark of LevelCompleted, so a button once unlocked is never locked
+		// again. LevelBtn needs at least as many entries as the highest unlocked
 		// count, up to 15.
 		if (PlayerPrefs.HasKey ("LevelCompleted")) {
 			if (PlayerPrefs.GetInt ("Lev") < PlayerPrefs.GetInt ("LevelCompleted")) {
@@ -80,7 +80,7 @@ public class MainSCeneUi : MonoBehaviour {
 	{
 		NextButtons.SetActive (true);
 		MainScreen.SetActive (false);
-		LockButton.SetActive (false);
+		LockButton.SetActive (Vehicles [1].activeSelf && PlayerPrefs.GetInt ("Unlock") != 1);
 	}
 
 
@@ -125,9 +125,9 @@ public class MainSCeneUi : MonoBehaviour {
 	{
 		Counter = Counter - 1;
 		print (Counter);
-		// Any value 1 or below shows vehicle one and sets Counter to 3, so the next Back press
-		// reaches 2 and shows vehicle two.
-		if(Counter<=1)
+		// Counter 0 or 2 (from vehicle one at 1 or 3) shows vehicle two; below 0 (from vehicle two
+		// at 0) shows vehicle one and sets Counter to 3, so the next Back press reaches 2.
+		if(Counter<0)
 		{
 			Counter = 3;
 			LockButton.SetActive (false);
@@ -135,7 +135,7 @@ public class MainSCeneUi : MonoBehaviour {
 			Vehicles [1].SetActive (false);
 			PlayerPrefs.SetInt ("Car1", 1);
 		}
-		if (Counter == 2) {
+		if (Counter == 2 || Counter == 0) {
 			Counter = 0;
 			LockButton.SetActive (true);
 			Vehicles [1].SetActive (true);

@@ -30,9 +30,9 @@ public class GameTests
 	}
 
 	/// <summary>Launches with progress up to the level, picks the car and starts the level from the menu.</summary>
-	static Game PlayLevel (int level, bool secondCar = false)
+	static Game PlayLevel (int level, bool secondCar = false, int progress = 0)
 	{
-		PlayerPrefs.SetInt ("LevelCompleted", level);
+		PlayerPrefs.SetInt ("LevelCompleted", Math.Max (level, progress));
 		Game game = new Game ();
 		if (secondCar)
 			game.Do ("OnNextVehicle");
@@ -56,7 +56,7 @@ public class GameTests
 
 		PlayerPrefs.SetInt ("LevelCompleted", 4);
 		Assert.Equal (new[] { 1, 2, 3, 4 }, Pressable (new Game ()));
-		// A replay of an earlier level lowers LevelCompleted; the buttons stay unlocked.
+		// The buttons stay unlocked even where LevelCompleted is lower than Lev.
 		PlayerPrefs.SetInt ("LevelCompleted", 2);
 		Assert.Equal (new[] { 1, 2, 3, 4 }, Pressable (new Game ()));
 	}
@@ -106,6 +106,9 @@ public class GameTests
 		Assert.Equal (2, PlayerPrefs.GetInt ("Car1"));
 		game.Do ("OnVehicleSelect");
 		Assert.False (game.Menu.LEvelSelectionScren.activeSelf);
+		game.Do ("OnBackClick");
+		game.Do ("OnPlayClick");
+		Assert.True (game.Menu.LockButton.activeSelf);
 
 		game.Do ("OnBackVehicle");
 		Assert.True (game.Menu.Vehicles [0].activeSelf);
@@ -186,11 +189,12 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData (3, 4, 1)]
-	[InlineData (15, 15, 0)]
-	public void CompletionRaisesProgressUpToFifteenAndUnlocksTheCarAfterLevelThree (int level, int completed, int unlock)
+	[InlineData (3, 3, 4, 1)]
+	[InlineData (15, 15, 15, 0)]
+	[InlineData (2, 5, 5, 0)]
+	public void CompletionRaisesProgressUpToFifteenNeverLowersItAndUnlocksTheCarAfterLevelThree (int level, int progress, int completed, int unlock)
 	{
-		Game game = PlayLevel (level);
+		Game game = PlayLevel (level, progress: progress);
 		DriveRoute (game);
 		Assert.True (game.Checkpoint.levelCompScreen.activeSelf);
 		Assert.Equal (completed, PlayerPrefs.GetInt ("LevelCompleted"));

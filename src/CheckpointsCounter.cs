@@ -143,7 +143,7 @@ public class CheckpointsCounter : MonoBehaviour
 			// so replaying an older level never skips ahead; the cap keeps the value at most 15.
 			if ((MainSCeneUi.Level_n == PlayerPrefs.GetInt ("LevelCompleted")) && PlayerPrefs.GetInt ("LevelCompleted") < 15) {
 				PlayerPrefs.SetInt ("LevelCompleted", PlayerPrefs.GetInt ("LevelCompleted")+1);
-				print (PlayerPrefs.GetInt ("LevelCompleted"));;
+				print (PlayerPrefs.GetInt ("LevelCompleted"));
 			}
 			levelCompScreen.SetActive (true);
 			playButton.SetActive (false);

@@ -11,7 +11,7 @@ public class MainSCeneUi : MonoBehaviour {
 	public GameObject LEvelSelectionScren;
 	public GameObject[] Vehicles;
 	int Counter = 0;
-	static int nmbr = 0;
+	static int UnlockedLevels = 0;
 	public Sprite SoundOn;
 	public Sprite SoundOff;
 	public Button Sound;
@@ -34,14 +34,14 @@ public class MainSCeneUi : MonoBehaviour {
 		// count, up to 15.
 		if (PlayerPrefs.HasKey ("LevelCompleted")) {
 			if (PlayerPrefs.GetInt ("Lev") < PlayerPrefs.GetInt ("LevelCompleted")) {
-				nmbr = PlayerPrefs.GetInt ("LevelCompleted");
-				PlayerPrefs.SetInt ("Lev", nmbr);
-				for (int i = 0; i < nmbr; i++) {
+				UnlockedLevels = PlayerPrefs.GetInt ("LevelCompleted");
+				PlayerPrefs.SetInt ("Lev", UnlockedLevels);
+				for (int i = 0; i < UnlockedLevels; i++) {
 					LevelBtn [i].GetComponent<Button> ().interactable = true;
 				}
 			} else {
-				nmbr = PlayerPrefs.GetInt ("Lev");
-				for (int i = 0; i < nmbr; i++) {
+				UnlockedLevels = PlayerPrefs.GetInt ("Lev");
+				for (int i = 0; i < UnlockedLevels; i++) {
 					LevelBtn [i].GetComponent<Button> ().interactable = true;
 				}
 			}
@@ -153,11 +153,11 @@ public class MainSCeneUi : MonoBehaviour {
 	/// Level_n is set after LoadLevel, which does not take effect until the end of this frame, so
 	/// the new scene still sees the value.
 	/// </summary>
-	public void OnLevelSelection(int a)
+	public void OnLevelSelection(int levelNumber)
 	{
-		PlayerPrefs.SetInt ("LevelNumber", a);
+		PlayerPrefs.SetInt ("LevelNumber", levelNumber);
 		Application.LoadLevel (1);
-		Level_n = a;
+		Level_n = levelNumber;
 	}
 	public void RateUs()
 	{

@@ -20,7 +20,7 @@ public class CheckpointsCounter : MonoBehaviour
 	public GameObject playButton;
 	public GameObject LevelFailScreen;
 	public GameObject levelCompScreen;
-	bool IsTime;
+	bool IsTimeUp;
 	public GameObject[] Arrow;
 	public Terrain Trn;
 	bool Green;
@@ -154,11 +154,11 @@ public class CheckpointsCounter : MonoBehaviour
 			Time.timeScale = 0.0001f;
 		}
 
-		// IsTime marks that the time-out has been handled, so the timer fails the level once.
-		if(LevelFailHandler.IsLevelOver || (Timer < 1 && !IsTime))
+		// IsTimeUp marks that the time-out has been handled, so the timer fails the level once.
+		if(LevelFailHandler.IsLevelOver || (Timer < 1 && !IsTimeUp))
 		{
 			LevelFailHandler.IsLevelOver = false;
-			IsTime = Timer < 1;
+			IsTimeUp = Timer < 1;
 			LevelFailScreen.SetActive (true);
 			playButton.SetActive (false);
 			AdsManager.Instance.ShowInterstitial ();
